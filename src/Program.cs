@@ -28,8 +28,8 @@ namespace Rebex.Samples
 
                 Console.WriteLine("Listing folder contents...");
                 // Page view starting at offset 0 with size 20 takes only the first 20 messages;
-                // GraphMessageFields.None requests no extra fields beyond the defaults read below.
-                foreach (GraphMessageInfo message in client.GetMessageList(GraphFolderId.Inbox, GraphMessageFields.None, new GraphPageView(0, 20)))
+                // GraphMessageFields.Envelope requests the date, sender and subject read below.
+                foreach (GraphMessageInfo message in client.GetMessageList(GraphFolderId.Inbox, GraphMessageFields.Envelope, new GraphPageView(0, 20)))
                 {
                     Console.WriteLine("{0:yyyy-MM-dd} {1}: {2}", message.ReceivedDate, message.From, message.Subject);
                 }

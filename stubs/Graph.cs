@@ -10,7 +10,8 @@ namespace Rebex.Net
 
     public enum GraphMessageFields
     {
-        None
+        None,
+        Envelope
     }
 
     public record GraphPageView(int Offset, int Size);
@@ -48,7 +49,7 @@ namespace Rebex.Net
                 .OrderByDescending(message => message.Date)
                 .Skip(pageView.Offset)
                 .Take(pageView.Size)
-                .Select(message => new GraphMessageInfo(message.Date.UtcDateTime, message.From.Mailboxes.FirstOrDefault()?.Address, message.Subject));
+                .Select(message => fields == GraphMessageFields.None ? new GraphMessageInfo(default, null, null) : new GraphMessageInfo(message.Date.UtcDateTime, message.From.Mailboxes.FirstOrDefault()?.Address, message.Subject));
         }
 
         public void Dispose()
