@@ -10,7 +10,7 @@ namespace Rebex.Samples
         static int Main(string[] args)
         {
             // In order to log in, you first need to have a authorization string.
-            // Please read the Authorization chapter in the help.rst .html documentation.
+            // Please read the Authorization chapter in the help documentation.
             // Fill the correct authorization string in the accessToken variable:
             string accessToken = "TODO"; // For example, the token from https://developer.microsoft.com/graph/graph-explorer .
 
